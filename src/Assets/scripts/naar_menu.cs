@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class naar_menu : MonoBehaviour
+{
+    public AudioClip klik;
+    public void naarMenu()
+    {
+        AudioSource.PlayClipAtPoint(klik, transform.position);
+        SceneManager.LoadScene("menu");
+    }
+}
