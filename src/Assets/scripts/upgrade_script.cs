@@ -29,9 +29,9 @@ public class upgrade_script : MonoBehaviour {
         pb2.GetComponent<Image>().sprite = array[cs_level];
         pb3.GetComponent<Image>().sprite = array[bv_level];
 
-        mt1.GetComponent<Text>().text = (500 + sd_level * 500).ToString();
-        mt2.GetComponent<Text>().text = (500 + cs_level * 500).ToString();
-        mt3.GetComponent<Text>().text = (500 + bv_level * 500).ToString();
+        mt1.GetComponent<Text>().text = (2000 + sd_level * 1000).ToString();
+        mt2.GetComponent<Text>().text = (2000 + cs_level * 1000).ToString();
+        mt3.GetComponent<Text>().text = (2000 + bv_level * 1000).ToString();
     }
 
     void Update()
@@ -41,7 +41,7 @@ public class upgrade_script : MonoBehaviour {
 
     public void speed_decrease()
     {
-        if (sd_level < 10 && geld >= 500 + sd_level * 500)
+        if (sd_level < 10 && geld >= 2000 + sd_level * 1000)
         {
             AudioSource.PlayClipAtPoint(klik, transform.position);
             geld = geld - (2000 + sd_level * 1000);
@@ -56,7 +56,7 @@ public class upgrade_script : MonoBehaviour {
 
     public void collider_size()
     {
-        if (cs_level < 10 && geld >= 500 + cs_level * 500)
+        if (cs_level < 10 && geld >= 2000 + cs_level * 1000)
         {
             AudioSource.PlayClipAtPoint(klik, transform.position);
             geld = geld - (2000 + cs_level * 1000);
@@ -71,7 +71,7 @@ public class upgrade_script : MonoBehaviour {
 
     public void besluitvaardigheid()
     {
-        if (bv_level < 10 && geld >= 500 + bv_level * 500)
+        if (bv_level < 10 && geld >= 2000 + bv_level * 1000)
         {
             AudioSource.PlayClipAtPoint(klik, transform.position);
             geld = geld - (2000 + bv_level * 1000);
