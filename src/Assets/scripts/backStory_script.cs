@@ -5,13 +5,13 @@ using UnityEngine.UI;
 public class backStory_script : MonoBehaviour
 {
     public Text text;
-    private int progess = 1;
+    private int progress = 1;
 
     public void veranderText()
     {
-        progess++;
+        progress++;
 
-        switch (progess)
+        switch (progress)
         {
             case 1: text.text = "Once there was a boy named Jack";
                 break;
