@@ -14,7 +14,7 @@ public class player_settings : MonoBehaviour {
         bv_level = PlayerPrefs.GetInt("bv_level");
         setSpeedIncrease();
         setColliderSize();
-        setDecisivness();
+        setDecisiveness();
 	}
 
     void setSpeedIncrease()
@@ -27,7 +27,7 @@ public class player_settings : MonoBehaviour {
         gameObject.GetComponent<BoxCollider2D>().size = new Vector2(.25f - (cs_level * .01f), .15f);
     }
 
-    void setDecisivness()
+    void setDecisiveness()
     {
         player_movement.responseTijd = 1f - (bv_level * .1f);
     }
