@@ -38,7 +38,7 @@ public class gameOverScript : MonoBehaviour
         if (!sterk_script.sterk)
         {
             playerMovement.enabled = false;
-            gameover_screen.gameObject.SetActive(true);
+            gameover_screen.SetActive(true);
             ShSc.ShowScore();
             animatieDing.SetTrigger("isDood");
             PlayerPrefs.SetInt("geld", save_script.geld);
@@ -85,7 +85,7 @@ public class gameOverScript : MonoBehaviour
         {
             Instantiate(sterk, transform.position, Quaternion.identity);
             playerMovement.enabled = true;
-            gameover_screen.gameObject.SetActive(false);
+            gameover_screen.SetActive(false);
             animatieDing.Play("leeft");
             TweedeKans = false;
             scoregui.GetComponent<Text>().enabled = true;
